@@ -52,7 +52,6 @@ namespace UnityEngine {
 		}
 		public Transform transform => components.OfType<Transform>().First();
 		public Renderer renderer => components.OfType<Renderer>().FirstOrDefault();
-		public Collider collider => components.OfType<Collider>().FirstOrDefault();
 		public Component AddComponent(Type type) {
 			var k = (Component)Activator.CreateInstance(type);
 			k.gameObject = this;
