@@ -19,7 +19,7 @@ public class nupuliikumine : MonoBehaviour {
 	 if(GUI.Button(new Rect(210,10,80,20),"Uus"))
 	   {Instantiate(this, 
 	   new Vector3(transform.position.x,3,0),
-					  new Quaternion()); }
+					  Quaternion.identity); }
 	 if(GUI.Button(new Rect(310,10,80,20),"Vajuta"))
 	   {transform.Translate(Vector3.right);}
 	}

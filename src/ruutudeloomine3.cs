@@ -13,6 +13,10 @@ public class ruutudeloomine3 : MonoBehaviour {
       WWW www = new WWW(url);
       // Waits for the download before parsing; Start runs as a coroutine.
       yield return www;
+      if (www.error != null) {
+        System.Console.WriteLine(www.error);
+        yield break;
+      }
 	  string[] read = www.text.Split('\n');
 	  GameObject ruut = GameObject.Find("Ruut");
       

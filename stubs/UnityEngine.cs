@@ -14,7 +14,9 @@ namespace UnityEngine {
 		public float this[int i] => i == 0 ? x : i == 1 ? y : z;
 		public override string ToString() => FormattableString.Invariant($"({x:F2}, {y:F2}, {z:F2})");
 	}
-	public struct Quaternion { }
+	public record struct Quaternion(float x, float y, float z, float w) {
+		public static Quaternion identity => new Quaternion(0, 0, 0, 1);
+	}
 	public record struct Color(float r, float g, float b, float a = 1) {
 		public static Color black => new Color(0, 0, 0);
 		public static Color red => new Color(1, 0, 0);
@@ -132,9 +134,12 @@ namespace UnityEngine {
 			return used = true;
 		}
 	}
-	// HttpClient honours http_proxy; text is ready before the coroutine goes on.
+	// HttpClient honours http_proxy; text (or error, when the download fails) is ready before the coroutine goes on.
 	public class WWW {
-		public string text;
-		public WWW(string url) { text = new System.Net.Http.HttpClient().GetStringAsync(url).Result; }
+		public string text = "", error;
+		public WWW(string url) {
+			try { text = new System.Net.Http.HttpClient().GetStringAsync(url).Result; }
+			catch (AggregateException e) { error = e.InnerException.Message; }
+		}
 	}
 }
